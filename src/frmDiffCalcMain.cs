@@ -119,9 +119,10 @@ namespace TextXP
 
 		private void openFileDiff_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			// Tag contiene il percorso del file temporaneo con il testo del documento.
-			string sDocumento=File.ReadAllText((string)Tag);
-			string sFile=File.ReadAllText(openFileDiff.FileName);
+			// Tag contiene il percorso del file temporaneo con il testo del documento. Letti riga
+			// per riga, il terminatore dell'ultima riga non conta come una riga vuota in più.
+			string sDocumento=string.Join("\n",File.ReadAllLines((string)Tag));
+			string sFile=string.Join("\n",File.ReadAllLines(openFileDiff.FileName));
 			DiffPaneModel diff=InlineDiffBuilder.Diff(sDocumento,sFile,false,false,null);
 			string sRisultato="";
 			foreach(DiffPiece riga in diff.Lines)

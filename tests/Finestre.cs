@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using TextXP;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TextXP.Tests
+{
+	/// <summary>
+	/// Avvia le finestre come fa il programma e ne chiama i gestori privati.
+	/// </summary>
+	static class Finestre
+	{
+		const BindingFlags Tutti = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+		/// <summary>La finestra principale come la crea Main, dopo Load.</summary>
+		public static frmTextXP Avvia()
+		{
+			frmTextXP frm = new frmTextXP();
+			frm.Show();
+			Application.DoEvents();
+			return frm;
+		}
+
+		/// <summary>Chiama il gestore di eventi privato nome, come farebbe la voce di menu.</summary>
+		public static void Clic(object form, string nome)
+		{
+			form.GetType().GetMethod(nome, Tutti).Invoke(form, new object[] { null, EventArgs.Empty });
+			Application.DoEvents();
+		}
+
+		/// <summary>L'ultima finestra aperta di tipo T, o null.</summary>
+		public static T Aperta<T>() where T : Form
+		{
+			T trovata = null;
+			foreach (Form f in Application.OpenForms) if (f is T) trovata = (T)f;
+			return trovata;
+		}
+
+		/// <summary>Chiude la finestra rispondendo No a ogni "Vuoi salvare …?".</summary>
+		public static void Chiudi(Form f)
+		{
+			Rispondi(f.Close, DialogResult.No, DialogResult.No, DialogResult.No, DialogResult.No);
+		}
+
+		public static T Campo<T>(object form, string nome)
+		{
+			return (T)form.GetType().GetField(nome, Tutti).GetValue(form);
+		}
+
+		/// <summary>
+		/// Esegue azione; ogni finestra modale che apre riceve la risposta successiva: un
+		/// DialogResult (OK preme il pulsante di conferma, se c'è) o un Action&lt;Form&gt;.
+		/// Restituisce il testo di ogni finestra modale: il messaggio per una MessageBox, se no il
+		/// titolo e il testo dei controlli, una riga ciascuno.
+		/// </summary>
+		public static List<string> Rispondi(Action azione, params object[] risposte)
+		{
+			List<string> testi = new List<string>();
+			Timer tmr = new Timer();
+			tmr.Interval = 50;
+			tmr.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+				{
+					if (!f.Modal || !f.Visible || f.DialogResult != DialogResult.None) continue;
+					FieldInfo msg = f.GetType().GetField("msgbox_text", Tutti);
+					string testo = f.Text;
+					foreach (Control c in f.Controls) testo += "\n" + c.Text;
+					testi.Add(msg != null ? (string)msg.GetValue(f) : testo);
+					object r = testi.Count <= risposte.Length ? risposte[testi.Count - 1] : DialogResult.Cancel;
+					if (r is Action<Form>) ((Action<Form>)r)(f);
+					else if ((DialogResult)r == DialogResult.OK && f.AcceptButton != null) f.AcceptButton.PerformClick();
+					else f.DialogResult = (DialogResult)r;
+					break;
+				}
+			};
+			tmr.Start();
+			try { azione(); Application.DoEvents(); }
+			finally { tmr.Stop(); tmr.Dispose(); }
+			return testi;
+		}
+	}
+}
