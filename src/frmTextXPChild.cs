@@ -246,8 +246,14 @@ namespace TextXP
 				}
 				else if(risp==DialogResult.Cancel)
 				{
-					// Cancel keeps the window open. No lets it close without saving.
+					// Cancel keeps the window open.
 					e.Cancel=true;
+				}
+				else
+				{
+					// No lets it close without saving; the changes are dropped, so a later
+					// closing event (Application.Exit raises one again) does not ask twice.
+					dirty=false;
 				}
 			}
 		}

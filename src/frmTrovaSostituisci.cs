@@ -147,8 +147,8 @@ namespace TextXP
 		//******* TROVA
 		private void btnTrova_Click(object sender, System.EventArgs e)
 		{
-			// The text is only checked for null. An empty string still runs the search.
-			if(txtInputTrova.Text!=null)
+			// An empty box gives the warning below instead of running the search.
+			if(txtInputTrova.Text!="")
 			{
 				string sCerca=txtInputTrova.Text;
 				// The owner's Tag is read again on each click, so the search follows whatever
@@ -161,9 +161,11 @@ namespace TextXP
 				int from=rch.SelectionStart + rch.SelectionLength;
 				int end = rch.TextLength;
 				int pos=rch.Find(sCerca,from,end,RichTextBoxFinds.None);
+				// Find selects the match on .NET but not under Mono, so it is selected here.
+				if(pos>=0) rch.Select(pos,sCerca.Length);
 
-				// These are read after Find, which selects a match when it finds one. If nothing
-				// is found, they keep the old selection.
+				// These are read after the match is selected. If nothing is found, they keep the
+				// old selection.
 				iInizioSelezione=rch.SelectionStart;
 				iLunghezzaSelezione=rch.SelectionLength;
 

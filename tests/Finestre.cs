@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Forms;
 using TextXP;
@@ -39,10 +40,39 @@ namespace TextXP.Tests
 			return trovata;
 		}
 
+		/// <summary>
+		/// Risposta a una finestra di scelta file: scrive il percorso nella casella del nome e
+		/// conferma, come farebbe l'utente.
+		/// </summary>
+		public static Action<Form> Scegli(string file)
+		{
+			return f =>
+			{
+				foreach (Control c in f.Controls)
+					if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = file;
+				f.AcceptButton.PerformClick();
+			};
+		}
+
 		/// <summary>Chiude la finestra rispondendo No a ogni "Vuoi salvare …?".</summary>
 		public static void Chiudi(Form f)
 		{
 			Rispondi(f.Close, DialogResult.No, DialogResult.No, DialogResult.No, DialogResult.No);
+		}
+
+		/// <summary>Chiama il gestore nome di un evento che si può annullare, come FileOk.</summary>
+		public static void Evento(object form, string nome)
+		{
+			form.GetType().GetMethod(nome, Tutti).Invoke(form, new object[] { null, new CancelEventArgs() });
+			Application.DoEvents();
+		}
+
+		/// <summary>Preme il pulsante indice della barra nome.</summary>
+		public static void Barra(object form, string nome, int indice)
+		{
+			ToolBar barra = Campo<ToolBar>(form, nome);
+			form.GetType().GetMethod(nome + "_ButtonClick", Tutti).Invoke(form, new object[] { barra, new ToolBarButtonClickEventArgs(barra.Buttons[indice]) });
+			Application.DoEvents();
 		}
 
 		public static T Campo<T>(object form, string nome)
@@ -59,23 +89,29 @@ namespace TextXP.Tests
 		public static List<string> Rispondi(Action azione, params object[] risposte)
 		{
 			List<string> testi = new List<string>();
+			List<Form> risposteDate = new List<Form>();
 			Timer tmr = new Timer();
 			tmr.Interval = 50;
 			tmr.Tick += delegate
 			{
-				foreach (Form f in Application.OpenForms)
+				// Risponde alla finestra modale aperta per ultima, che è quella in primo piano, una
+				// volta sola; la risposta parte dopo il Tick, così può aprire a sua volta una finestra.
+				Form f = null;
+				foreach (Form aperta in Application.OpenForms)
+					if (aperta.Modal && aperta.Visible && !risposteDate.Contains(aperta)) f = aperta;
+				if (f == null) return;
+				risposteDate.Add(f);
+				FieldInfo msg = f.GetType().GetField("msgbox_text", Tutti);
+				string testo = f.Text;
+				foreach (Control c in f.Controls) testo += "\n" + c.Text;
+				testi.Add(msg != null ? (string)msg.GetValue(f) : testo);
+				object r = testi.Count <= risposte.Length ? risposte[testi.Count - 1] : DialogResult.Cancel;
+				f.BeginInvoke((MethodInvoker)delegate
 				{
-					if (!f.Modal || !f.Visible || f.DialogResult != DialogResult.None) continue;
-					FieldInfo msg = f.GetType().GetField("msgbox_text", Tutti);
-					string testo = f.Text;
-					foreach (Control c in f.Controls) testo += "\n" + c.Text;
-					testi.Add(msg != null ? (string)msg.GetValue(f) : testo);
-					object r = testi.Count <= risposte.Length ? risposte[testi.Count - 1] : DialogResult.Cancel;
 					if (r is Action<Form>) ((Action<Form>)r)(f);
 					else if ((DialogResult)r == DialogResult.OK && f.AcceptButton != null) f.AcceptButton.PerformClick();
 					else f.DialogResult = (DialogResult)r;
-					break;
-				}
+				});
 			};
 			tmr.Start();
 			try { azione(); Application.DoEvents(); }
