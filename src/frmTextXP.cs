@@ -88,6 +88,7 @@ namespace TextXP
         private ToolStripMenuItem itemRichiediSupporto;
         private ToolStripMenuItem menuItemVisualizza;
         private ToolStripMenuItem itemAffianca;
+        private ToolStripMenuItem itemAffiancaVerticalmente;
         private ToolStripMenuItem itemChiudiTutti;
         public ToolStripStatusLabel tssLblRigaColonna;
         private ToolStripMenuItem itemDisponiACascata;
@@ -203,6 +204,7 @@ namespace TextXP
 			this.itemTrasparenza = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuItemVisualizza = new System.Windows.Forms.ToolStripMenuItem();
 			this.itemAffianca = new System.Windows.Forms.ToolStripMenuItem();
+			this.itemAffiancaVerticalmente = new System.Windows.Forms.ToolStripMenuItem();
 			this.itemDisponiACascata = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuItemAiuto = new System.Windows.Forms.ToolStripMenuItem();
 			this.itemInformazioniSuTextXP = new System.Windows.Forms.ToolStripMenuItem();
@@ -787,6 +789,7 @@ namespace TextXP
             // 
             this.menuItemVisualizza.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.itemAffianca,
+            this.itemAffiancaVerticalmente,
             this.itemDisponiACascata});
             this.menuItemVisualizza.Name = "menuItemVisualizza";
             this.menuItemVisualizza.Size = new System.Drawing.Size(64, 20);
@@ -798,6 +801,13 @@ namespace TextXP
             this.itemAffianca.Size = new System.Drawing.Size(168, 22);
             this.itemAffianca.Text = "Affianca";
             this.itemAffianca.Click += new System.EventHandler(this.itemAffianca_Click);
+            // 
+            // itemAffiancaVerticalmente
+            // 
+            this.itemAffiancaVerticalmente.Name = "itemAffiancaVerticalmente";
+            this.itemAffiancaVerticalmente.Size = new System.Drawing.Size(168, 22);
+            this.itemAffiancaVerticalmente.Text = "Affianca verticalmente";
+            this.itemAffiancaVerticalmente.Click += new System.EventHandler(this.itemAffiancaVerticalmente_Click);
             // 
             // itemDisponiACascata
             // 
@@ -1683,8 +1693,7 @@ namespace TextXP
 					this.itemApri_Click(null,null);
 					break;
 				case 2://SALVA
-					// The save button opens the save-as dialog rather than the plain save.
-					this.itemSalvaConNome_Click(null,null);
+					this.itemSalva_Click(null,null);
 					break;
 				case 3 ://TAGLIA
 					this.itemTaglia_Click(null,null);
@@ -1733,12 +1742,13 @@ namespace TextXP
 			frmTextXPChild child =(frmTextXPChild)ActiveMdiChild;
 			if(child !=null)
 			{
-				// The font and colour are applied even if the dialog is cancelled, in which case
-				// the dialog's current values are reused.
+				// The font and colour are applied only when the dialog is confirmed.
 				fntDlgMain.ShowColor = true;
-				fntDlgMain.ShowDialog();
-				child.rchMain.Font = fntDlgMain.Font;
-				child.rchMain.ForeColor = fntDlgMain.Color;
+				if(fntDlgMain.ShowDialog() == DialogResult.OK)
+				{
+					child.rchMain.Font = fntDlgMain.Font;
+					child.rchMain.ForeColor = fntDlgMain.Color;
+				}
 			}
 			else
 			{
@@ -1853,7 +1863,10 @@ namespace TextXP
             // no child remains, and exits at once if a child's close leaves it still active.
             while (this.ActiveMdiChild != null)
             {
-                this.ActiveMdiChild.Close();
+                Form child = this.ActiveMdiChild;
+                child.Close();
+                if (this.ActiveMdiChild == child)
+                    break;
             }
         }
 
