@@ -25,10 +25,11 @@ namespace TextXP.Tests
 			return frm;
 		}
 
-		/// <summary>Chiama il gestore di eventi privato nome, come farebbe la voce di menu.</summary>
+		/// <summary>Chiama il metodo privato nome (un gestore di eventi, come farebbe la sua voce di menu).</summary>
 		public static void Clic(object form, string nome)
 		{
-			form.GetType().GetMethod(nome, Tutti).Invoke(form, new object[] { null, EventArgs.Empty });
+			MethodInfo gestore = form.GetType().GetMethod(nome, Tutti);
+			gestore.Invoke(form, gestore.GetParameters().Length == 0 ? null : new object[] { null, EventArgs.Empty });
 			Application.DoEvents();
 		}
 
