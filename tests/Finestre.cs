@@ -68,6 +68,14 @@ namespace TextXP.Tests
 			Application.DoEvents();
 		}
 
+		/// <summary>Apre il file come File &gt; Apri quando l'utente lo sceglie.</summary>
+		public static frmTextXPChild Apri(frmTextXP frm, string file)
+		{
+			Campo<OpenFileDialog>(frm, "openFileMain").FileName = file;
+			Evento(frm, "openFileMain_FileOk");
+			return (frmTextXPChild)frm.ActiveMdiChild;
+		}
+
 		/// <summary>Preme il pulsante indice della barra nome.</summary>
 		public static void Barra(object form, string nome, int indice)
 		{

@@ -42,9 +42,7 @@ namespace TextXP.Tests
 		{
 			frmTextXP frm = Finestre.Avvia();
 			string file = Path.GetTempFileName();
-			Finestre.Campo<OpenFileDialog>(frm, "openFileMain").FileName = file;
-			Finestre.Evento(frm, "openFileMain_FileOk");
-			((frmTextXPChild)frm.ActiveMdiChild).rchMain.Text = "nuovo testo";
+			Finestre.Apri(frm, file).rchMain.Text = "nuovo testo";
 			var testi = Finestre.Rispondi(() => Finestre.Barra(frm, "tlbPrincipale", 2), DialogResult.Cancel);
 			Assert.Empty(testi);
 			Assert.Equal(new[] { "nuovo testo" }, File.ReadAllLines(file));

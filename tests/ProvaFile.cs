@@ -17,14 +17,6 @@ namespace TextXP.Tests
 			return file;
 		}
 
-		/// <summary>Apre il file come File &gt; Apri quando l'utente lo sceglie.</summary>
-		static frmTextXPChild Apri(frmTextXP frm, string file)
-		{
-			Finestre.Campo<OpenFileDialog>(frm, "openFileMain").FileName = file;
-			Finestre.Evento(frm, "openFileMain_FileOk");
-			return (frmTextXPChild)frm.ActiveMdiChild;
-		}
-
 		[Fact]
 		public void NuovoApreUnDocumentoVuotoDalMenuEDallaBarra()
 		{
@@ -43,7 +35,7 @@ namespace TextXP.Tests
 			// La barra apre la stessa finestra di scelta del menu.
 			Assert.StartsWith("Apri file\n", Assert.Single(Finestre.Rispondi(() => Finestre.Barra(frm, "tlbPrincipale", 1), DialogResult.Cancel)));
 			string file = FileDiTesto("prima riga\nseconda riga\nterza riga\n");
-			frmTextXPChild child = Apri(frm, file);
+			frmTextXPChild child = Finestre.Apri(frm, file);
 			Assert.Equal(2, frm.MdiChildren.Length);
 			Assert.Equal(new[] { "prima riga", "seconda riga", "terza riga" }, child.rchMain.Lines);
 			Assert.Equal(" - " + file, child.Text);
@@ -56,7 +48,7 @@ namespace TextXP.Tests
 		{
 			frmTextXP frm = Finestre.Avvia();
 			string file = FileDiTesto("uno\n");
-			frmTextXPChild child = Apri(frm, file);
+			frmTextXPChild child = Finestre.Apri(frm, file);
 			child.rchMain.Text = "uno\ndue";
 			Assert.EndsWith("*", child.Text);
 			Finestre.Clic(frm, "itemSalva_Click");
@@ -78,7 +70,7 @@ namespace TextXP.Tests
 		{
 			frmTextXP frm = Finestre.Avvia();
 			string file = FileDiTesto("uno\n");
-			frmTextXPChild child = Apri(frm, file);
+			frmTextXPChild child = Finestre.Apri(frm, file);
 			child.rchMain.Text = "due";
 			// Annulla lascia il documento aperto.
 			Assert.Equal(new[] { "Vuoi salvare " + Path.GetFileName(file) + "?" }, Finestre.Rispondi(child.Close, DialogResult.Cancel));
@@ -88,7 +80,7 @@ namespace TextXP.Tests
 			Assert.True(child.IsDisposed);
 			Assert.Equal(new[] { "due" }, File.ReadAllLines(file));
 			// No chiude senza salvare.
-			child = Apri(frm, file);
+			child = Finestre.Apri(frm, file);
 			child.rchMain.Text = "tre";
 			Finestre.Rispondi(child.Close, DialogResult.No);
 			Assert.True(child.IsDisposed);
