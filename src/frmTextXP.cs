@@ -946,8 +946,7 @@ namespace TextXP
 				}
 			}
 			file.Close();
-			// fname, dirty and the main title are form-wide, not per document. They always reflect
-			// the file most recently opened or saved, whichever child is active.
+			// Each document keeps its own name in child.fName; Salva reads it from there.
 			fname = openFileMain.FileName;
 			child.fName = fname;
 			dirty = false;
@@ -1493,6 +1492,8 @@ namespace TextXP
 				prtDocMain.DocumentName = fname;
 				if(prtDlgMain.ShowDialog() == DialogResult.OK)
 				{
+					// Mono's preview leaves its own controller on the document: each job sets the one it needs.
+					prtDocMain.PrintController = new System.Drawing.Printing.StandardPrintController();
 					prtDocMain.Print();
 				}
 			}
@@ -1506,6 +1507,7 @@ namespace TextXP
 		{
 			if(this.ActiveMdiChild !=null)
 			{
+				prtDocMain.PrintController = new System.Drawing.Printing.PreviewPrintController();
 				prtPreDlgMain.ShowDialog();
 			}
 			else
@@ -1532,7 +1534,8 @@ namespace TextXP
 			frmTextXPChild child =(frmTextXPChild)ActiveMdiChild;
 			if(child !=null)
 			{
-				// An empty fname means no file has been opened or saved in this window yet.
+				// An empty name means this document has not been opened from or saved to a file yet.
+				fname = child.fName;
 				if(fname != "")
 				{
 					System.IO.StreamWriter file = new System.IO.StreamWriter(fname);

@@ -50,6 +50,29 @@ namespace TextXP.Tests
 		}
 
 		[Fact]
+		public void SalvaScriveIlFileDelDocumentoAttivo()
+		{
+			frmTextXP frm = Finestre.Avvia();
+			string a = Path.GetTempFileName(), b = Path.GetTempFileName();
+			File.WriteAllText(a, "A1\nA2\n");
+			File.WriteAllText(b, "B1\nB2\n");
+			frmTextXPChild primo = Finestre.Apri(frm, a);
+			Finestre.Apri(frm, b);
+			primo.Activate();
+			Application.DoEvents();
+			primo.rchMain.Text = "A1\nA2 modificato";
+			Finestre.Clic(frm, "itemSalva_Click");
+			Assert.Equal(new[] { "A1", "A2 modificato" }, File.ReadAllLines(a));
+			Assert.Equal(new[] { "B1", "B2" }, File.ReadAllLines(b));
+			// Un documento nuovo, senza nome, chiede dove salvarlo.
+			Finestre.Clic(frm, "itemNuovo_Click");
+			((frmTextXPChild)frm.ActiveMdiChild).rchMain.Text = "nuovo";
+			Assert.Single(Finestre.Rispondi(() => Finestre.Clic(frm, "itemSalva_Click"), DialogResult.Cancel));
+			Assert.Equal(new[] { "B1", "B2" }, File.ReadAllLines(b));
+			Finestre.Chiudi(frm);
+		}
+
+		[Fact]
 		public void CarattereAnnullatoNonCambiaNulla()
 		{
 			frmTextXP frm = Finestre.Avvia();
