@@ -68,6 +68,14 @@ namespace TextXP.Tests
 			Application.DoEvents();
 		}
 
+		/// <summary>Un file temporaneo che contiene testo.</summary>
+		public static string FileDiTesto(string testo)
+		{
+			string file = System.IO.Path.GetTempFileName();
+			System.IO.File.WriteAllText(file, testo);
+			return file;
+		}
+
 		/// <summary>Apre il file come File &gt; Apri quando l'utente lo sceglie.</summary>
 		public static frmTextXPChild Apri(frmTextXP frm, string file)
 		{

@@ -19,8 +19,7 @@ namespace TextXP.Tests
 			libera.Start();
 			int porta = ((IPEndPoint)libera.LocalEndpoint).Port;
 			libera.Stop();
-			string versione = Path.GetTempFileName();
-			File.WriteAllText(versione, "2|1.1|Note");
+			string versione = Finestre.FileDiTesto("2|1.1|Note");
 			string cartella = AppDomain.CurrentDomain.BaseDirectory;
 			while (!Directory.Exists(Path.Combine(cartella, "stubs"))) cartella = Path.GetDirectoryName(cartella.TrimEnd('/', '\\'));
 			Process server = Process.Start(new ProcessStartInfo("python3",

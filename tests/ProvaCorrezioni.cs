@@ -53,9 +53,7 @@ namespace TextXP.Tests
 		public void SalvaScriveIlFileDelDocumentoAttivo()
 		{
 			frmTextXP frm = Finestre.Avvia();
-			string a = Path.GetTempFileName(), b = Path.GetTempFileName();
-			File.WriteAllText(a, "A1\nA2\n");
-			File.WriteAllText(b, "B1\nB2\n");
+			string a = Finestre.FileDiTesto("A1\nA2\n"), b = Finestre.FileDiTesto("B1\nB2\n");
 			frmTextXPChild primo = Finestre.Apri(frm, a);
 			Finestre.Apri(frm, b);
 			primo.Activate();

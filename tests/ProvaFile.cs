@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -10,13 +9,6 @@ namespace TextXP.Tests
 	/// <summary>Il menu File e i pulsanti della barra che lo richiamano.</summary>
 	public class ProvaFile
 	{
-		static string FileDiTesto(string testo)
-		{
-			string file = Path.GetTempFileName();
-			File.WriteAllText(file, testo);
-			return file;
-		}
-
 		[Fact]
 		public void NuovoApreUnDocumentoVuotoDalMenuEDallaBarra()
 		{
@@ -34,7 +26,7 @@ namespace TextXP.Tests
 			frmTextXP frm = Finestre.Avvia();
 			// La barra apre la stessa finestra di scelta del menu.
 			Assert.StartsWith("Apri file\n", Assert.Single(Finestre.Rispondi(() => Finestre.Barra(frm, "tlbPrincipale", 1), DialogResult.Cancel)));
-			string file = FileDiTesto("prima riga\nseconda riga\nterza riga\n");
+			string file = Finestre.FileDiTesto("prima riga\nseconda riga\nterza riga\n");
 			frmTextXPChild child = Finestre.Apri(frm, file);
 			Assert.Equal(2, frm.MdiChildren.Length);
 			Assert.Equal(new[] { "prima riga", "seconda riga", "terza riga" }, child.rchMain.Lines);
@@ -47,7 +39,7 @@ namespace TextXP.Tests
 		public void SalvaRiscriveIlFileESalvaConNomeCambiaNome()
 		{
 			frmTextXP frm = Finestre.Avvia();
-			string file = FileDiTesto("uno\n");
+			string file = Finestre.FileDiTesto("uno\n");
 			frmTextXPChild child = Finestre.Apri(frm, file);
 			child.rchMain.Text = "uno\ndue";
 			Assert.EndsWith("*", child.Text);
@@ -69,7 +61,7 @@ namespace TextXP.Tests
 		public void ChiudereUnDocumentoModificatoChiedeSeSalvare()
 		{
 			frmTextXP frm = Finestre.Avvia();
-			string file = FileDiTesto("uno\n");
+			string file = Finestre.FileDiTesto("uno\n");
 			frmTextXPChild child = Finestre.Apri(frm, file);
 			child.rchMain.Text = "due";
 			// Annulla lascia il documento aperto.

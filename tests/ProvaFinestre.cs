@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel;
-using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -64,11 +62,8 @@ namespace TextXP.Tests
 			Finestre.Rispondi(() => Finestre.Clic(diff, "btnScegliFile_Click"), DialogResult.Cancel);
 			Assert.Equal("", rchDiff.Text);
 
-			string file = Path.GetTempFileName();
-			File.WriteAllText(file, "uno\ntre\nquattro\n");
-			Finestre.Campo<OpenFileDialog>(diff, "openFileDiff").FileName = file;
-			diff.GetType().GetMethod("openFileDiff_FileOk", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(diff, new object[] { null, new CancelEventArgs() });
+			Finestre.Campo<OpenFileDialog>(diff, "openFileDiff").FileName = Finestre.FileDiTesto("uno\ntre\nquattro\n");
+			Finestre.Evento(diff, "openFileDiff_FileOk");
 			Assert.Equal("  uno\n- due\n  tre\n+ quattro\n", rchDiff.Text);
 			diff.Close();
 			Finestre.Chiudi(frm);
