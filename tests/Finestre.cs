@@ -47,6 +47,9 @@ namespace TextXP.Tests
 		/// </summary>
 		public static Action<Form> Scegli(string file)
 		{
+			// Se la cartella che Mono ricorda (~/.mono/mwf_config) non c'è più, la finestra si apre
+			// sul Desktop e, se manca anche quello, rifiuta ogni percorso scritto.
+			System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
 			return f =>
 			{
 				foreach (Control c in f.Controls)
