@@ -1184,9 +1184,9 @@ namespace TextXP
 				if(child.rchMain.Text.Length >0)
 				{
 					int contatore = 0;
-					// The parallel arrays hold at most 2000 distinct words. parole[k] and
-					// frequenza[k] always describe the same word, and contatore is the number of
-					// slots in use.
+					// The parallel arrays start with room for 2000 distinct words and double when
+					// full. parole[k] and frequenza[k] always describe the same word, and contatore
+					// is the number of slots in use.
 					string[]	parole	= new string[2000];
 					int[] frequenza  = new int[2000];
 					string[] linee  = new string[child.rchMain.Lines.Length];
@@ -1246,6 +1246,11 @@ namespace TextXP
   								}
  								else
  								{
+  									if(contatore == parole.Length)
+  									{
+  										Array.Resize(ref parole, contatore * 2);
+  										Array.Resize(ref frequenza, contatore * 2);
+  									}
   									parole[contatore] = parola;
   									frequenza[contatore] = 1;
   									contatore++;
@@ -1481,6 +1486,7 @@ namespace TextXP
             for (int i3 = lines.Length - 1; i3 >= 0 && lines[i3]==""; i3--) { contatore++; }
             string[] ai3 = new String[lines.Length - contatore];
             Array.Copy(lines, ai3, ai3.Length);
+            fAppoggio.Dispose();
             return ai3;            
         }     
 		
@@ -1554,13 +1560,13 @@ namespace TextXP
 					DialogResult res =saveFileMain.ShowDialog(); 
 					if(res != DialogResult.Cancel)
 					{
-						fname ="";
+						// saveFileMain_FileOk has written the file: the document keeps its text and takes the new name.
+						fname = saveFileMain.FileName;
 						child.fName = fname;
 						dirty = false;
 						child.bDirty = dirty;
-						this.Text = titolo;
-						child.Text = "";
-						child.rchMain.ResetText();
+						this.Text = titolo + " - " + fname;
+						child.Text = " - " + fname;
 					}
 				}
 			}
@@ -2003,13 +2009,20 @@ namespace TextXP
                 }
                 
             } while (iread > 0);
+            response.Close();
             
             // The response is expected to have the form "version|name|description". Field 0 is
             // compared with iCodeVersion, and fields 1 and 2 are shown to the user. For example,
-            // "2|1.1|notes" offers an update when the current version is 1.
+            // "2|1.1|notes" offers an update when the current version is 1. Any other answer,
+            // such as an error page, is reported as a failed check.
             string[] vet = fileText.Split('|');
 
-            int iVersione = int.Parse(vet[0]);
+            int iVersione;
+            if (vet.Length < 3 || !int.TryParse(vet[0], out iVersione))
+            {
+                MessageBox.Show("Si è verificato un'errore durante la ricerca di aggiornamenti. Controlla la connessione e riprova.", "Errore",MessageBoxButtons.OK,MessageBoxIcon.Stop);
+                return;
+            }
 
             // An equal or lower number from the server means no update is available.
             if (iVersione <= iCodeVersion)

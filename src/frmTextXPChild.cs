@@ -242,7 +242,8 @@ namespace TextXP
 						sw.Close();
 						dirty=false;
 					}
-					Close();
+					// The window closes only once the text is saved: cancelling the save dialog keeps it open.
+					e.Cancel=dirty;
 				}
 				else if(risp==DialogResult.Cancel)
 				{

@@ -165,9 +165,12 @@ namespace TextXP
 				if(pos>=0) rch.Select(pos,sCerca.Length);
 
 				// These are read after the match is selected. If nothing is found, they keep the
-				// old selection.
-				iInizioSelezione=rch.SelectionStart;
-				iLunghezzaSelezione=rch.SelectionLength;
+				// last match, never a selection that no search made.
+				if(pos>=0)
+				{
+					iInizioSelezione=rch.SelectionStart;
+					iLunghezzaSelezione=rch.SelectionLength;
+				}
 
 				if(pos<0)
 				{
@@ -188,11 +191,16 @@ namespace TextXP
 				frm = (frmTextXP)Tag;
 				rch = (RichTextBox)frm.Tag;
 
-				// rimuove il testo selezionato
-				rch.Text=rch.Text.Remove(iInizioSelezione,iLunghezzaSelezione);
+				// Only the match that Trova selected, still selected, is replaced, and only once.
+				if(rch.SelectionStart==iInizioSelezione && rch.SelectionLength==iLunghezzaSelezione)
+				{
+					// rimuove il testo selezionato
+					rch.Text=rch.Text.Remove(iInizioSelezione,iLunghezzaSelezione);
 
-				// inserisce il nuovo testo
-				rch.Text=rch.Text.Insert(iInizioSelezione,txtInputSostituisci.Text);
+					// inserisce il nuovo testo
+					rch.Text=rch.Text.Insert(iInizioSelezione,txtInputSostituisci.Text);
+				}
+				iLunghezzaSelezione=0;
 			}
 		}
 

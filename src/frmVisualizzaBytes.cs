@@ -235,8 +235,14 @@ namespace TextXP
 			// writes UTF-8 by default.
 			StreamWriter w = new StreamWriter(saveFileBytes.FileName);
 			string contenuto=rchBytes.Text;
-			w.Write(contenuto);
-			w.Close();
+			try
+			{
+				w.Write(contenuto);
+			}
+			finally
+			{
+				w.Close();
+			}
 		}
 
 		//******  TOOLBAR  ******

@@ -45,8 +45,14 @@ namespace TextXP
             // file with the current text.
             StreamWriter Stream = new StreamWriter(saveFileRicorrenze.FileName);
             string text = txtRicorrenze.Text;
-            Stream.Write(text);
-            Stream.Close();
+            try
+            {
+                Stream.Write(text);
+            }
+            finally
+            {
+                Stream.Close();
+            }
         }
 
         private void frmVisualizzaRicorrenze_Load(object sender, EventArgs e)

@@ -38,6 +38,11 @@ namespace TextXP.Tests
 				File.WriteAllText(versione, "1|1.0|x");
 				testi = Finestre.Rispondi(() => Finestre.Clic(frm, "CheckForUpdates"), DialogResult.OK);
 				Assert.Equal(new[] { "L'applicazione è già aggiornata." }, testi);
+
+				// Una pagina d'errore al posto della versione.
+				File.WriteAllText(versione, "<html>Errore interno</html>");
+				testi = Finestre.Rispondi(() => Finestre.Clic(frm, "CheckForUpdates"), DialogResult.OK);
+				Assert.Equal(new[] { "Si è verificato un'errore durante la ricerca di aggiornamenti. Controlla la connessione e riprova." }, testi);
 				Finestre.Chiudi(frm);
 			}
 			finally

@@ -67,6 +67,13 @@ namespace TextXP.Tests
 			((frmTextXPChild)frm.ActiveMdiChild).rchMain.Text = "nuovo";
 			Assert.Single(Finestre.Rispondi(() => Finestre.Clic(frm, "itemSalva_Click"), DialogResult.Cancel));
 			Assert.Equal(new[] { "B1", "B2" }, File.ReadAllLines(b));
+			// Scelto il file, il documento lo scrive e tiene il suo testo col nuovo nome.
+			string c = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+			Finestre.Rispondi(() => Finestre.Clic(frm, "itemSalva_Click"), Finestre.Scegli(c));
+			frmTextXPChild nuovo = (frmTextXPChild)frm.ActiveMdiChild;
+			Assert.Equal(new[] { "nuovo" }, File.ReadAllLines(c));
+			Assert.Equal("nuovo", nuovo.rchMain.Text);
+			Assert.Equal(" - " + c, nuovo.Text);
 			Finestre.Chiudi(frm);
 		}
 

@@ -77,10 +77,12 @@ namespace TextXP.Tests
 			Finestre.Rispondi(child.Close, DialogResult.No);
 			Assert.True(child.IsDisposed);
 			Assert.Equal(new[] { "due" }, File.ReadAllLines(file));
-			// Senza nome, Sì chiede dove salvarlo.
+			// Senza nome, Sì chiede dove salvarlo; annullata la scelta, il documento resta aperto.
 			child = (frmTextXPChild)frm.MdiChildren[0];
 			child.Activate();
 			child.rchMain.Text = "quattro";
+			Finestre.Rispondi(child.Close, DialogResult.Yes, DialogResult.Cancel, DialogResult.No);
+			Assert.False(child.IsDisposed);
 			string nuovo = Path.GetTempFileName();
 			var testi = Finestre.Rispondi(child.Close, DialogResult.Yes, Finestre.Scegli(nuovo), DialogResult.Yes);
 			Assert.Equal("Vuoi salvare questo documento senza nome?", testi[0]);

@@ -58,6 +58,15 @@ namespace TextXP.Tests
 			Finestre.Campo<TextBox>(trova, "txtInputSostituisci").Text = "cane";
 			Finestre.Clic(trova, "btnSostituisci_Click");
 			Assert.Equal("gatto e cane", rch.Text);
+			// Un secondo clic non sostituisce di nuovo, né dopo una modifica del testo.
+			Finestre.Clic(trova, "btnSostituisci_Click");
+			Assert.Equal("gatto e cane", rch.Text);
+			rch.Select(0, 0);
+			Finestre.Clic(trova, "btnTrova_Click");
+			rch.Select(0, 0);
+			rch.SelectedText = "il ";
+			Finestre.Clic(trova, "btnSostituisci_Click");
+			Assert.Equal("il gatto e cane", rch.Text);
 			trova.Close();
 			Finestre.Chiudi(frm);
 		}

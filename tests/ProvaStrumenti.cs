@@ -62,6 +62,14 @@ namespace TextXP.Tests
 			Finestre.Rispondi(() => Finestre.Clic(ric, "tstBtnSalva_Click"), Finestre.Scegli(file));
 			Assert.Equal(txt.Text, File.ReadAllText(file));
 			ric.Close();
+			// Più di 2000 parole diverse.
+			string[] parole = new string[2001];
+			for (int i = 0; i < parole.Length; i++) parole[i] = "p" + i;
+			((frmTextXPChild)frm.ActiveMdiChild).rchMain.Text = string.Join(" ", parole);
+			Finestre.Clic(frm, "itemRicorrenze_Click");
+			ric = Finestre.Aperta<frmVisualizzaRicorrenze>();
+			Assert.Equal("1 p2000", Finestre.Campo<TextBox>(ric, "txtRicorrenze").Lines[2000]);
+			ric.Close();
 			Finestre.Chiudi(frm);
 		}
 
