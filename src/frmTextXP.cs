@@ -631,7 +631,7 @@ namespace TextXP
             this.itemRipeti.Name = "itemRipeti";
             this.itemRipeti.Size = new System.Drawing.Size(164, 22);
             this.itemRipeti.Text = "Ripeti";
-            this.itemRipeti.Click += new System.EventHandler(this.menuItem1_Click);
+            this.itemRipeti.Click += new System.EventHandler(this.itemRipeti_Click);
             // 
             // itemAnnulla
             // 
@@ -1129,7 +1129,7 @@ namespace TextXP
 			}
 		}
 
-		private void menuItem1_Click(object sender, System.EventArgs e)
+		private void itemRipeti_Click(object sender, System.EventArgs e)
 		{
 			frmTextXPChild child =(frmTextXPChild)ActiveMdiChild;
 			if(child !=null)
@@ -1144,7 +1144,7 @@ namespace TextXP
 
 		private void itemSRipeti_Click(object sender, System.EventArgs e)
 		{
-			menuItem1_Click(null,null);
+			itemRipeti_Click(null,null);
 		}
 
 		private void itemBytes_Click(object sender, System.EventArgs e)
@@ -1717,7 +1717,7 @@ namespace TextXP
 					this.itemAnnulla_Click(null,null);
 					break;
 				case 7 ://RIPETI
-					this.menuItem1_Click(null,null);
+					this.itemRipeti_Click(null,null);
 					break;
 				case 8 ://ANTEPRIMA
 					this.itemAnteprimaStampa_Click(null,null);

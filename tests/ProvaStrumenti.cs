@@ -79,7 +79,7 @@ namespace TextXP.Tests
 			frmTextXP frm = Finestre.Avvia();
 			Finestre.Clic(frm, "itemChiudiTutti_Click");
 			string[] voci = { "itemSalva_Click", "itemAggiungiDataOra_Click", "itemSelezionaTutto_Click",
-				"itemTaglia_Click", "itemCopia_Click", "itemIncolla_Click", "itemAnnulla_Click", "menuItem1_Click",
+				"itemTaglia_Click", "itemCopia_Click", "itemIncolla_Click", "itemAnnulla_Click", "itemRipeti_Click",
 				"itemBytes_Click", "itemRicorrenze_Click", "itemDiffing_Click", "itemVisualizzaInHex_Click", "itemStampa_Click",
 				"itemAnteprimaStampa_Click", "itemImpostaPagina_Click", "itemTrovaSostituisci_Click", "itemCarattere_Click",
 				"itemACapoAutomatico_Click" };
