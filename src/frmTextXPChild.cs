@@ -76,37 +76,37 @@ namespace TextXP
 			// 
 			this.itemSAnnulla.Name = "itemSAnnulla";
 			this.itemSAnnulla.Text = "Annulla";
-			this.itemSAnnulla.Click += new System.EventHandler(this.itemSAnnulla_Click_1);
+			this.itemSAnnulla.Click += new System.EventHandler(this.itemSAnnulla_Click);
 			// 
 			// itemSRipeti
 			// 
 			this.itemSRipeti.Name = "itemSRipeti";
 			this.itemSRipeti.Text = "Ripeti";
-			this.itemSRipeti.Click += new System.EventHandler(this.itemSRipeti_Click_1);
+			this.itemSRipeti.Click += new System.EventHandler(this.itemSRipeti_Click);
 			// 
 			// itemSTaglia
 			// 
 			this.itemSTaglia.Name = "itemSTaglia";
 			this.itemSTaglia.Text = "Taglia";
-			this.itemSTaglia.Click += new System.EventHandler(this.itemSTaglia_Click_1);
+			this.itemSTaglia.Click += new System.EventHandler(this.itemSTaglia_Click);
 			// 
 			// itemSCopia
 			// 
 			this.itemSCopia.Name = "itemSCopia";
 			this.itemSCopia.Text = "Copia";
-			this.itemSCopia.Click += new System.EventHandler(this.itemSCopia_Click_1);
+			this.itemSCopia.Click += new System.EventHandler(this.itemSCopia_Click);
 			// 
 			// itemSIncolla
 			// 
 			this.itemSIncolla.Name = "itemSIncolla";
 			this.itemSIncolla.Text = "Incolla";
-			this.itemSIncolla.Click += new System.EventHandler(this.itemSIncolla_Click_1);
+			this.itemSIncolla.Click += new System.EventHandler(this.itemSIncolla_Click);
 			// 
 			// itemSSelezionaTutto
 			// 
 			this.itemSSelezionaTutto.Name = "itemSSelezionaTutto";
 			this.itemSSelezionaTutto.Text = "Seleziona tutto";
-			this.itemSSelezionaTutto.Click += new System.EventHandler(this.itemSSelezionaTutto_Click_1);
+			this.itemSSelezionaTutto.Click += new System.EventHandler(this.itemSSelezionaTutto_Click);
 			// 
 			// rchMain
 			// 
@@ -274,19 +274,19 @@ namespace TextXP
 		}
 
 		//******* ANNULLA ********
-		private void itemSAnnulla_Click_1(object sender, System.EventArgs e)
+		private void itemSAnnulla_Click(object sender, System.EventArgs e)
 		{
 			rchMain.Undo();
 		}
 
 		//******* RIPETI ********
-		private void itemSRipeti_Click_1(object sender, System.EventArgs e)
+		private void itemSRipeti_Click(object sender, System.EventArgs e)
 		{
 			rchMain.Redo();
 		}
 
 		//******** TAGLIA ********
-		private void itemSTaglia_Click_1(object sender, System.EventArgs e)
+		private void itemSTaglia_Click(object sender, System.EventArgs e)
 		{
 			//tagliare
 			if(rchMain.SelectionLength>0)
@@ -296,7 +296,7 @@ namespace TextXP
 		}
 
 		//********* COPIA *********
-		private void itemSCopia_Click_1(object sender, System.EventArgs e)
+		private void itemSCopia_Click(object sender, System.EventArgs e)
 		{
 			//copiare
 			if(rchMain.SelectionLength>0)
@@ -308,7 +308,7 @@ namespace TextXP
 		}
 
 		//********* INCOLLA ********
-		private void itemSIncolla_Click_1(object sender, System.EventArgs e)
+		private void itemSIncolla_Click(object sender, System.EventArgs e)
 		{
 			IDataObject d=Clipboard.GetDataObject();
 			// Only text-format data is pasted. It replaces the selection, or is inserted at the
@@ -320,7 +320,7 @@ namespace TextXP
 		}
 
 		//************ SELEZIONA TUTTO
-		private void itemSSelezionaTutto_Click_1(object sender, System.EventArgs e)
+		private void itemSSelezionaTutto_Click(object sender, System.EventArgs e)
 		{
 			rchMain.SelectionStart=0;
 			rchMain.SelectionLength=rchMain.TextLength;

@@ -29,11 +29,11 @@ namespace TextXP.Tests
 			Assert.Equal("ac", rch.Text);
 			Finestre.Clic(frm, "itemAnnulla_Click");
 			Assert.Equal("abc", rch.Text);
-			Finestre.Clic(child, "itemSRipeti_Click_1");
+			Finestre.Clic(child, "itemSRipeti_Click");
 			Assert.Equal("ac", rch.Text);
 			// Incolla dal menu contestuale rimette il testo tagliato.
 			rch.Select(2, 0);
-			Finestre.Clic(child, "itemSIncolla_Click_1");
+			Finestre.Clic(child, "itemSIncolla_Click");
 			Assert.Equal("acb", rch.Text);
 			Finestre.Chiudi(frm);
 		}
