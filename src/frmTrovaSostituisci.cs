@@ -5,14 +5,14 @@ using System.Windows.Forms;
 namespace TextXP
 {
 	/// <summary>
-	/// Descrizione di riepilogo per TrovaSost.
+	/// Descrizione di riepilogo per frmTrovaSostituisci.
 	/// </summary>
 	public class frmTrovaSostituisci : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.Label lblDsrTrova;
 		private System.Windows.Forms.TextBox txtInputTrova;
 		private System.Windows.Forms.Button btnTrova;
-		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label lblDsrSostituisci;
 		private System.Windows.Forms.TextBox txtInputSostituisci;
 		private System.Windows.Forms.Button btnSostituisci;
 		/// <summary>
@@ -55,7 +55,7 @@ namespace TextXP
 			this.lblDsrTrova = new System.Windows.Forms.Label();
 			this.txtInputTrova = new System.Windows.Forms.TextBox();
 			this.btnTrova = new System.Windows.Forms.Button();
-			this.label1 = new System.Windows.Forms.Label();
+			this.lblDsrSostituisci = new System.Windows.Forms.Label();
 			this.txtInputSostituisci = new System.Windows.Forms.TextBox();
 			this.btnSostituisci = new System.Windows.Forms.Button();
 			this.SuspendLayout();
@@ -86,13 +86,13 @@ namespace TextXP
 			this.btnTrova.Text = "Trova/Successivo";
 			this.btnTrova.Click += new System.EventHandler(this.btnTrova_Click);
 			// 
-			// label1
+			// lblDsrSostituisci
 			// 
-			this.label1.Location = new System.Drawing.Point(7, 65);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(88, 16);
-			this.label1.TabIndex = 6;
-			this.label1.Text = "Sostituisci con:";
+			this.lblDsrSostituisci.Location = new System.Drawing.Point(7, 65);
+			this.lblDsrSostituisci.Name = "lblDsrSostituisci";
+			this.lblDsrSostituisci.Size = new System.Drawing.Size(88, 16);
+			this.lblDsrSostituisci.TabIndex = 6;
+			this.lblDsrSostituisci.Text = "Sostituisci con:";
 			// 
 			// txtInputSostituisci
 			// 
@@ -118,7 +118,7 @@ namespace TextXP
 			this.Controls.Add(this.btnSostituisci);
 			this.Controls.Add(this.txtInputSostituisci);
 			this.Controls.Add(this.txtInputTrova);
-			this.Controls.Add(this.label1);
+			this.Controls.Add(this.lblDsrSostituisci);
 			this.Controls.Add(this.btnTrova);
 			this.Controls.Add(this.lblDsrTrova);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

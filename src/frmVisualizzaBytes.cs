@@ -164,7 +164,7 @@ namespace TextXP
 			this.prtPreDlgBytesASCII.Document = this.prtDocBytesASCII;
 			this.prtPreDlgBytesASCII.Enabled = true;
 			this.prtPreDlgBytesASCII.Icon = ((System.Drawing.Icon)(resources.GetObject("prtPreDlgBytesASCII.Icon")));
-			this.prtPreDlgBytesASCII.Name = "prtPreDlgMain";
+			this.prtPreDlgBytesASCII.Name = "prtPreDlgBytesASCII";
 			this.prtPreDlgBytesASCII.Visible = false;
 			// 
 			// pagStpDlgBytesASCII
