@@ -1391,11 +1391,11 @@ namespace TextXP
             // Calculate the number of lines per page.
             linesPerPage = ev.MarginBounds.Height /
                 printFont.GetHeight(ev.Graphics);
-            string[] ai2 = ImpaginaDocumento(lines, printFont, (float)ev.MarginBounds.Width);
+            string[] righeImpaginate = ImpaginaDocumento(lines, printFont, ev.MarginBounds.Width);
             // Print each line of the file.
-            while (count < linesPerPage && linesPrinted + count < ai2.Length && ai2[linesPrinted + count] != null)
+            while (count < linesPerPage && linesPrinted + count < righeImpaginate.Length && righeImpaginate[linesPrinted + count] != null)
             {
-                line = ai2[linesPrinted + count];
+                line = righeImpaginate[linesPrinted + count];
                 yPosition = topMargin + (count * printFont.GetHeight(ev.Graphics));
                 ev.Graphics.DrawString(line, printFont,
                    System.Drawing.Brushes.Black, leftMargin, yPosition,
@@ -1405,7 +1405,7 @@ namespace TextXP
             linesPrinted += count;
             // Another page is requested only if this page printed something and unprinted lines
             // remain. Otherwise the counter is reset for the next job.
-            if (count > 0 && linesPrinted < ai2.Length && ai2[linesPrinted] != null)
+            if (count > 0 && linesPrinted < righeImpaginate.Length && righeImpaginate[linesPrinted] != null)
             {
                 ev.HasMorePages = true;
             }
@@ -1482,12 +1482,12 @@ namespace TextXP
             //togliere le righe in bianco alla fine del documento
             int contatore=0;
             // This counts the run of "" entries at the end. The copy below then keeps only the
-            // leading lines.lines.Length - contatore entries.
+            // leading lines.Length - contatore entries.
             for (int i3 = lines.Length - 1; i3 >= 0 && lines[i3]==""; i3--) { contatore++; }
-            string[] ai3 = new String[lines.Length - contatore];
-            Array.Copy(lines, ai3, ai3.Length);
+            string[] righeImpaginate = new String[lines.Length - contatore];
+            Array.Copy(lines, righeImpaginate, righeImpaginate.Length);
             fAppoggio.Dispose();
-            return ai3;            
+            return righeImpaginate;            
         }     
 		
 		private void itemStampa_Click(object sender, System.EventArgs e)
