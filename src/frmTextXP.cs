@@ -1189,8 +1189,7 @@ namespace TextXP
 					// is the number of slots in use.
 					string[]	parole	= new string[2000];
 					int[] frequenza  = new int[2000];
-					string[] linee  = new string[child.rchMain.Lines.Length];
-					linee  = child.rchMain.Lines;
+					string[] linee  = child.rchMain.Lines;
 
 					int j=0;
  					int i=1;
@@ -1259,14 +1258,14 @@ namespace TextXP
  						}
  					}
  				
- 					string file2="";
+ 					string testoRicorrenze="";
  					// Each output line is "count word". For example, "a b a" gives "2 a" followed
  					// by "1 b".
  					for(int i2=0;i2<=contatore-1;i2++)
  					{
- 						file2 += frequenza[i2] + " " + parole[i2] + Environment.NewLine;
+ 						testoRicorrenze += frequenza[i2] + " " + parole[i2] + Environment.NewLine;
  					}
-					temp.Tag = file2;
+					temp.Tag = testoRicorrenze;
 				}
 				temp.Show();
 			}
