@@ -1908,7 +1908,7 @@ namespace TextXP
             this.LayoutMdi(MdiLayout.Cascade);
         }
 
-        #region Gestione branzate
+        #region Gestione zoom
 
         private void tssItemCento_Click(object sender, EventArgs e)
         {
