@@ -161,13 +161,12 @@ namespace TextXP
 				int from=rch.SelectionStart + rch.SelectionLength;
 				int end = rch.TextLength;
 				int pos=rch.Find(sCerca,from,end,RichTextBoxFinds.None);
-				// Find selects the match on .NET but not under Mono, so it is selected here.
-				if(pos>=0) rch.Select(pos,sCerca.Length);
-
-				// These are read after the match is selected. If nothing is found, they keep the
-				// last match, never a selection that no search made.
+				// Find selects the match on .NET but not under Mono, so it is selected here, then
+				// recorded. If nothing is found, the record keeps the last match, never a selection
+				// that no search made.
 				if(pos>=0)
 				{
+					rch.Select(pos,sCerca.Length);
 					iInizioSelezione=rch.SelectionStart;
 					iLunghezzaSelezione=rch.SelectionLength;
 				}
