@@ -1556,17 +1556,8 @@ namespace TextXP
 				}
 				else
 				{
-					DialogResult res =saveFileMain.ShowDialog(); 
-					if(res != DialogResult.Cancel)
-					{
-						// saveFileMain_FileOk has written the file: the document keeps its text and takes the new name.
-						fname = saveFileMain.FileName;
-						child.fName = fname;
-						dirty = false;
-						child.bDirty = dirty;
-						this.Text = titolo + " - " + fname;
-						child.Text = " - " + fname;
-					}
+					// As Salva con nome: saveFileMain_FileOk writes the file and gives the document its new name.
+					itemSalvaConNome_Click(null,null);
 				}
 			}
 			else
