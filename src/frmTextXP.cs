@@ -1077,7 +1077,7 @@ namespace TextXP
 				IDataObject iData = Clipboard.GetDataObject();
 				// Only text data is pasted. It replaces the current selection, or is inserted at
 				// the caret when nothing is selected.
-				if(iData.GetDataPresent(DataFormats.Text))
+				if(iData != null && iData.GetDataPresent(DataFormats.Text))
 				{
 					child.rchMain.SelectedText = (string) (iData.GetData(DataFormats.Text));
 				}

@@ -313,7 +313,7 @@ namespace TextXP
 			IDataObject d=Clipboard.GetDataObject();
 			// Only text-format data is pasted. It replaces the selection, or is inserted at the
 			// caret if nothing is selected.
-			if(d.GetDataPresent(DataFormats.Text))
+			if(d!=null && d.GetDataPresent(DataFormats.Text))
 			{
 				rchMain.SelectedText=d.GetData(DataFormats.Text).ToString();
 			}

@@ -15,6 +15,11 @@ namespace TextXP.Tests
 			frmTextXPChild child = (frmTextXPChild)frm.ActiveMdiChild;
 			RichTextBox rch = child.rchMain;
 			rch.Text = "uno due";
+			// Incolla con gli appunti vuoti, dal menu e dal menu contestuale, lascia il testo com'è.
+			Clipboard.Clear();
+			Finestre.Clic(frm, "itemIncolla_Click");
+			Finestre.Clic(child, "itemSIncolla_Click");
+			Assert.Equal("uno due", rch.Text);
 			// Seleziona tutto e Copia dal menu, Incolla dalla barra in fondo al testo.
 			Finestre.Clic(frm, "itemSelezionaTutto_Click");
 			Assert.Equal(7, rch.SelectionLength);
