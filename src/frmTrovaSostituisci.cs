@@ -170,8 +170,7 @@ namespace TextXP
 					iInizioSelezione=rch.SelectionStart;
 					iLunghezzaSelezione=rch.SelectionLength;
 				}
-
-				if(pos<0)
+				else
 				{
 					MessageBox.Show("Ricerca conclusa. Non è stata individuata alcuna voce.","Informazione",MessageBoxButtons.OK,MessageBoxIcon.Information);
 				}
