@@ -971,12 +971,18 @@ namespace TextXP
 			if(child != null)
 			{
 				System.IO.StreamWriter file = new System.IO.StreamWriter(saveFileMain.FileName);
-				// WriteLine adds a terminator after every line, including the last.
-				for(int i=0; i<child.rchMain.Lines.Length; i++)
+				try
 				{
-					file.WriteLine(child.rchMain.Lines[i]);
+					// WriteLine adds a terminator after every line, including the last.
+					for(int i=0; i<child.rchMain.Lines.Length; i++)
+					{
+						file.WriteLine(child.rchMain.Lines[i]);
+					}
 				}
-				file.Close();
+				finally
+				{
+					file.Close();
+				}
 				fname = saveFileMain.FileName;
 				child.fName = fname;
 				dirty = false;
@@ -1319,13 +1325,19 @@ namespace TextXP
 				FileAccess.Write);
 			// Create a writer for that file.
 			StreamWriter tempFileWriter = new StreamWriter(tempFileStream);
-			// Move to the end of the file (for appending).
-			tempFileWriter.BaseStream.Seek(0, SeekOrigin.End);
-			// Write the data, then end the line.
-			tempFileWriter.WriteLine(Data);
-			// Flush the buffer.
-			tempFileWriter.Flush();
-			tempFileWriter.Close();
+			try
+			{
+				// Move to the end of the file (for appending).
+				tempFileWriter.BaseStream.Seek(0, SeekOrigin.End);
+				// Write the data, then end the line.
+				tempFileWriter.WriteLine(Data);
+				// Flush the buffer.
+				tempFileWriter.Flush();
+			}
+			finally
+			{
+				tempFileWriter.Close();
+			}
 			return tempFilePath;
 		} // End of WriteToTempFile method.
 
@@ -1544,11 +1556,17 @@ namespace TextXP
 				if(fname != "")
 				{
 					System.IO.StreamWriter file = new System.IO.StreamWriter(fname);
-					for(int i=0;i<child.rchMain.Lines.Length;i++)
+					try
 					{
-						file.WriteLine(child.rchMain.Lines[i]);
+						for(int i=0;i<child.rchMain.Lines.Length;i++)
+						{
+							file.WriteLine(child.rchMain.Lines[i]);
+						}
 					}
-					file.Close();
+					finally
+					{
+						file.Close();
+					}
 					dirty = false;
 					child.bDirty = dirty;
 					this.Text = titolo + " - " + fname;
@@ -1585,9 +1603,15 @@ namespace TextXP
 				}
 				// Unlike the other save paths, the whole Text is written with a single WriteLine.
 				StreamWriter sw = new StreamWriter(fname);
-				sw.WriteLine(child.rchMain.Text);
-				sw.Flush();
-				sw.Close();
+				try
+				{
+					sw.WriteLine(child.rchMain.Text);
+					sw.Flush();
+				}
+				finally
+				{
+					sw.Close();
+				}
 				dirty = false;
 			}
 			else

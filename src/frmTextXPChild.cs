@@ -234,12 +234,18 @@ namespace TextXP
 					{
 						//*** salvo
 						StreamWriter sw=new StreamWriter(fname);
-						// WriteLine ends every line with a newline, including the last one.
-						for(int i=0;i<rchMain.Lines.Length;i++)
+						try
 						{
-							sw.WriteLine(rchMain.Lines[i]);
+							// WriteLine ends every line with a newline, including the last one.
+							for(int i=0;i<rchMain.Lines.Length;i++)
+							{
+								sw.WriteLine(rchMain.Lines[i]);
+							}
 						}
-						sw.Close();
+						finally
+						{
+							sw.Close();
+						}
 						dirty=false;
 					}
 					// The window closes only once the text is saved: cancelling the save dialog keeps it open.
