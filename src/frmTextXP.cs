@@ -6,7 +6,6 @@ using System.Net;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
-using TextXP;
 
 namespace TextXP
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Forms;
-using TextXP;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
