@@ -1006,8 +1006,7 @@ namespace TextXP
 				temp.ShowDialog();
 				if(temp.Tag != null)
 				{
-					string data = temp.Tag.ToString();
-					child.rchMain.Text += data;
+					child.rchMain.Text += temp.Tag.ToString();
 					child.rchMain.SelectionStart = child.rchMain.TextLength;
 				}
 			}
@@ -2007,7 +2006,6 @@ namespace TextXP
             }
             Stream resStream = response.GetResponseStream();
             byte[] bufferRead = new byte[8192];
-            string output = null;
             int iread = 0;
             string fileText = "";
             // This reads the response in 8 KB blocks until Read returns 0, decoding each block as
@@ -2017,8 +2015,7 @@ namespace TextXP
                 iread = resStream.Read(bufferRead, 0, bufferRead.Length);
                 if (iread != 0)
                 {
-                    output = System.Text.Encoding.ASCII.GetString(bufferRead, 0, iread);
-                    fileText += output;
+                    fileText += System.Text.Encoding.ASCII.GetString(bufferRead, 0, iread);
                 }
                 
             } while (iread > 0);

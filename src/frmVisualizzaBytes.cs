@@ -234,10 +234,9 @@ namespace TextXP
 			// Runs when the user accepts the dialog. StreamWriter overwrites an existing file and
 			// writes UTF-8 by default.
 			StreamWriter w = new StreamWriter(saveFileBytes.FileName);
-			string contenuto=rchBytes.Text;
 			try
 			{
-				w.Write(contenuto);
+				w.Write(rchBytes.Text);
 			}
 			finally
 			{

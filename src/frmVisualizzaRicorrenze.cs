@@ -44,10 +44,9 @@ namespace TextXP
             // Runs only after the dialog accepted a file name; the writer overwrites an existing
             // file with the current text.
             StreamWriter Stream = new StreamWriter(saveFileRicorrenze.FileName);
-            string text = txtRicorrenze.Text;
             try
             {
-                Stream.Write(text);
+                Stream.Write(txtRicorrenze.Text);
             }
             finally
             {
