@@ -43,14 +43,14 @@ namespace TextXP
         {
             // Runs only after the dialog accepted a file name; the writer overwrites an existing
             // file with the current text.
-            StreamWriter Stream = new StreamWriter(saveFileRicorrenze.FileName);
+            StreamWriter sw = new StreamWriter(saveFileRicorrenze.FileName);
             try
             {
-                Stream.Write(txtRicorrenze.Text);
+                sw.Write(txtRicorrenze.Text);
             }
             finally
             {
-                Stream.Close();
+                sw.Close();
             }
         }
 
