@@ -4,7 +4,7 @@ using Xunit;
 
 namespace TextXP.Tests
 {
-	/// <summary>Le quattro finestre aggiunte, aperte dalle voci di menu della finestra principale.</summary>
+	/// <summary>Le finestre Informazioni su, Trasparenza, Visualizza in Hex e Diffing, aperte dalle voci di menu della finestra principale.</summary>
 	public class ProvaFinestre
 	{
 		[Fact]

@@ -6,8 +6,11 @@ using Xunit;
 
 namespace TextXP.Tests
 {
-	/// <summary>Le quattro sviste corrette e la voce Affianca verticalmente.</summary>
-	public class ProvaCorrezioni
+	/// <summary>
+	/// Trova senza testo, Chiudi tutti fermato da Annulla, Salva dalla barra e di un documento che non è
+	/// l'ultimo aperto, Carattere annullato e la voce Affianca verticalmente.
+	/// </summary>
+	public class ProvaCasiParticolari
 	{
 		[Fact]
 		public void TrovaConLaCasellaVuotaAvvisa()
@@ -29,7 +32,7 @@ namespace TextXP.Tests
 			Finestre.Clic(frm, "itemNuovo_Click");
 			frmTextXPChild modificato = (frmTextXPChild)frm.ActiveMdiChild;
 			modificato.rchMain.Text = "da salvare";
-			// Prima del rimedio la domanda tornava: il No che segue la chiudeva.
+			// Se la domanda tornasse, il No che segue chiuderebbe il documento.
 			var testi = Finestre.Rispondi(() => Finestre.Clic(frm, "itemChiudiTutti_Click"), DialogResult.Cancel, DialogResult.No, DialogResult.No);
 			Assert.Single(testi);
 			Assert.False(modificato.IsDisposed);
